@@ -693,6 +693,7 @@ namespace politik2019
 					btnback.Enabled = true;
 					btnnext.Enabled = true;
 					count300 = count300 + 1;
+					index = count300 - 1;
 
 					List<Question> questionstart = db.GetQuestionone(count300, questionPlay[count300-1].answered, questionPlay[count300-1].sortnum);
 					questionPlay[count300-1] = questionstart[0];
@@ -752,6 +753,7 @@ namespace politik2019
 					btnback.Enabled = true;
 					btnnext.Enabled = true;
 					count300 = count300 - 1;
+					index = count300 - 1;
 
 					List<Question> questionstart = db.GetQuestionone(count300, questionPlay[count300 - 1].answered, questionPlay[count300 - 1].sortnum);
 					questionPlay[count300 - 1] = questionstart[0];
