@@ -1,6 +1,7 @@
 // Stand-in for the Android device: the host's part that starts the app's launcher activity, passes
 // the user's taps, picks, back key and passing time to it, and prints the top activity's screen.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -70,7 +71,7 @@ namespace Device
 
         private View Find(string id) => Shown(host.Top.Content).FirstOrDefault(view => host.Resources.Name(view.Id) == id);
 
-        private static System.Collections.Generic.IEnumerable<View> Shown(View view) =>
+        private static IEnumerable<View> Shown(View view) =>
             view == null || view.Visibility != ViewStates.Visible
                 ? Enumerable.Empty<View>()
                 : new[] { view }.Concat(view.Children.SelectMany(Shown));
