@@ -50,6 +50,8 @@ namespace Android.Views
     public class LayoutInflater
     {
         private static readonly XNamespace android = "http://schemas.android.com/apk/res/android";
+        private static readonly Dictionary<string, Type> views = typeof(View).Assembly.GetTypes()
+            .Where(t => typeof(View).IsAssignableFrom(t)).ToDictionary(t => t.Name);
         private readonly Resources resources;
 
         internal LayoutInflater(Resources resources)
@@ -65,8 +67,7 @@ namespace Android.Views
         {
             string tag = element.Name.LocalName;
             tag = tag.Substring(tag.LastIndexOf('.') + 1);
-            var type = typeof(View).Assembly.GetTypes().FirstOrDefault(t => t.Name == tag && typeof(View).IsAssignableFrom(t)) ?? typeof(View);
-            var view = (View)Activator.CreateInstance(type);
+            var view = (View)Activator.CreateInstance(views.GetValueOrDefault(tag, typeof(View)));
             var id = (string)element.Attribute(android + "id");
             if (id != null)
                 view.Id = resources.Id("id", id.Substring(id.IndexOf('/') + 1));
