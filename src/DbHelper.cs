@@ -138,6 +138,7 @@ namespace politik2019
 
             var db = WritableDatabase;
             db.ExecSQL(strImage);
+            db.Close();
         }
 
 
@@ -203,6 +204,7 @@ namespace politik2019
             {
 
             }
+            db.Close();
             return listQuestion;
         }
         public List<Question> GetQuestionone(int numquestion, int ans,int sortt)
@@ -261,6 +263,7 @@ namespace politik2019
 
 
             cursor.Close();
+            db.Close();
             return listQuestion;
         }
 
@@ -330,6 +333,7 @@ namespace politik2019
             {
 
             }
+            db.Close();
             return listQuestion;
         }
 
@@ -402,6 +406,7 @@ namespace politik2019
             {
 
             }
+            db.Close();
             return listQuestion;
         }
 
@@ -471,6 +476,7 @@ namespace politik2019
             {
 
             }
+            db.Close();
             return listQuestion;
         }
 
@@ -540,6 +546,7 @@ namespace politik2019
             {
 
             }
+            db.Close();
             return listQuestion;
         }
 
@@ -609,6 +616,7 @@ namespace politik2019
             {
 
             }
+            db.Close();
             return listQuestion;
         }
 
@@ -663,6 +671,7 @@ namespace politik2019
             {
 
             }
+            db.Close();
             return listQuestion;
         }
 
@@ -753,6 +762,7 @@ namespace politik2019
             {
 
             }
+            db.Close();
             return listQuestion;
         }
 
@@ -810,6 +820,7 @@ namespace politik2019
             }
 
 
+            db.Close();
             return favnum;
         }
 
@@ -899,6 +910,7 @@ namespace politik2019
             }
 
 
+            db.Close();
             return numstadt;
         }
 
@@ -1039,6 +1051,7 @@ namespace politik2019
             }
 
 
+            db.Close();
             return numfav;
         }
 

@@ -105,6 +105,7 @@ namespace politik2019
 		string correctanswerstr;
 		int correctanswernum;
 		private int playtype;
+		private bool resumed;
 
 		AdView adView1;
 
@@ -118,6 +119,12 @@ namespace politik2019
 				mCountDown.Cancel();
 				timerexam.Stop();
 			}
+		}
+		protected override void OnDestroy()
+		{
+			mCountDown?.Cancel();
+			timerexam?.Stop();
+			base.OnDestroy();
 		}
 		protected override void OnCreate(Bundle savedInstanceState)
 		{
@@ -591,8 +598,13 @@ namespace politik2019
 
 		public void showresult()
 		{
-			mCountDown.Cancel();
-			timerexam.Stop();
+			if (playtype == 34 || playtype == 33)
+			{
+				btnresult.PerformClick();
+				return;
+			}
+			mCountDown?.Cancel();
+			timerexam?.Stop();
 
 			Intent i = new Intent(this, typeof(result));
 
@@ -1518,6 +1530,12 @@ namespace politik2019
 
 		protected override void OnResume()
 		{
+			if (resumed)
+			{
+				base.OnResume();
+				return;
+			}
+			resumed = true;
 			falseanswer = 0;
 			correctAnswer = 0;
 			totalQuestion = 0;

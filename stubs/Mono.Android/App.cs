@@ -31,6 +31,8 @@ namespace Android.App
 
         protected internal virtual void OnResume() { }
 
+        protected internal virtual void OnDestroy() { }
+
         public virtual void OnBackPressed() => Finish();
 
         public void SetContentView(int layoutResID) => Content = LayoutInflater.Inflate(layoutResID, null);
@@ -39,9 +41,17 @@ namespace Android.App
 
         public void StartActivity(Intent intent) => Host.Start(intent);
 
-        public void Finish() => Host.Looper.Post(() => Host.Stack.Remove(this), 0);
+        public void Finish() => Host.Looper.Post(() =>
+        {
+            if (Host.Stack.Remove(this))
+                OnDestroy();
+        }, 0);
 
-        public void FinishAffinity() => Host.Looper.Post(() => Host.Stack.Clear(), 0);
+        public void FinishAffinity() => Host.Looper.Post(() =>
+        {
+            Host.Stack.ForEach(activity => activity.OnDestroy());
+            Host.Stack.Clear();
+        }, 0);
 
         public void RunOnUiThread(Action action) => Host.Looper.Post(action, 0);
     }

@@ -36,7 +36,7 @@ namespace Android.Views
             Id == id ? (T)this : Children.Select(child => child.FindViewById<T>(id)).FirstOrDefault(view => view != null);
 
         // A disabled view takes no click.
-        internal void PerformClick()
+        public void PerformClick()
         {
             if (Enabled)
                 Click?.Invoke(this, EventArgs.Empty);

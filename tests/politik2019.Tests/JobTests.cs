@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Device;
@@ -55,6 +56,10 @@ namespace politik2019.Tests
             return command.ExecuteScalar();
         }
 
+        // the app's connections to its database that are open now
+        protected static int OpenConnections() =>
+            new DirectoryInfo("/proc/self/fd").GetFiles().Count(fd => fd.LinkTarget?.EndsWith("politic20188.db") == true);
+
         protected int Correct() => Convert.ToInt32(Sql("select correctnum from question where qnum=" + Text("txtnumberquestion")));
 
         // taps the right answer, or the one after it; returns the button tapped
@@ -91,6 +96,7 @@ namespace politik2019.Tests
         {
             Do("tap button1");
             Assert.Equal("1/10", Text("txtcuur"));
+            Assert.Equal(0, OpenConnections());
             int right = Answer(true);
             Assert.Equal("bg=WhiteSmoke", Line("btnAns" + right).Split(' ')[^1]);
             Do("wait 0.5");
@@ -140,6 +146,14 @@ namespace politik2019.Tests
             Do("tap btnendt");
             Assert.Equal("[result]", Activity);
             Assert.Equal(("1", "0", "33"), (Text("txtcorrect"), Text("txtwrong"), Text("txttotal")));
+            // when the time runs out
+            Do("tap btnmain");
+            Do("tap button2");
+            Answer(true);
+            Do("tap btnnext");
+            Answer(false);
+            Do("wait 3600");
+            Assert.Equal(("[result]", "1", "1"), (Activity, Text("txtcorrect"), Text("txtwrong")));
         }
 
         [Fact]
@@ -277,6 +291,10 @@ namespace politik2019.Tests
             Do("tap btnendt");
             Assert.Equal("[result]", Activity);
             Assert.Equal(("1", "1", "10"), (Text("txtcorrect"), Text("txtwrong"), Text("txttotal")));
+            // back on the quiz, its progress stays
+            Do("back");
+            Assert.Equal("3/10", Text("txtcuur"));
+            Assert.StartsWith("[\"1\" bg=LightGreen] [\"2\" bg=LightPink] [\"3\" bg=WhiteSmoke]", Line("listcolors"));
         }
 
         [Fact]
