@@ -147,9 +147,7 @@ namespace politik2019
 
         {
 
-            Activity activity = this;
-
-            activity.FinishAffinity();
+            FinishAffinity();
 
         }
 

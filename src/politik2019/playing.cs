@@ -50,7 +50,7 @@ namespace politik2019
 
 				playing.progressValue = playing.progressValue + 1;
 
-				playing.progressBar.Progress = (int)playing.progressValue;
+				playing.progressBar.Progress = playing.progressValue;
 
 			}
 
@@ -308,7 +308,7 @@ namespace politik2019
 			{
 				progressBar.Max = 60 * 60;
 				INTERVAL = 1 * 1000;
-				TIMEOUT = 60 * 60 * 1000; ;
+				TIMEOUT = 60 * 60 * 1000;
 				mCountDown = new CountDown(this, TIMEOUT, INTERVAL);
 				mCountDown.Start();
 				count = 0;
@@ -337,7 +337,7 @@ namespace politik2019
 				progressBar.Max = 60 * 60;
 
 				INTERVAL = 1 * 1000;
-				TIMEOUT = 60 * 60 * 1000; ;
+				TIMEOUT = 60 * 60 * 1000;
 				mCountDown = new CountDown(this, TIMEOUT, INTERVAL);
 				mCountDown.Start();
 				count = 0;
@@ -842,14 +842,10 @@ namespace politik2019
 
 					}
 				}
-				double k = Convert.ToDouble(index / 25);
-				int s = Convert.ToInt32(Math.Round(k, 0));
-
-
 				listView.Adapter = adp;
 
 				adp.NotifyDataSetChanged();
-				listView.SetSelection(s * 25);
+				listView.SetSelection(index / 25 * 25);
 
 				txtright.Text = "" + (correctAnswer);
 				txtfalse.Text = "" + (falseanswer);
@@ -900,14 +896,10 @@ namespace politik2019
 
 						}
 					}
-					double k = Convert.ToDouble(index / 25);
-					int s = Convert.ToInt32(Math.Round(k, 0));
-
-
 					listView.Adapter = adp;
 
 					adp.NotifyDataSetChanged();
-					listView.SetSelection(s * 25);
+					listView.SetSelection(index / 25 * 25);
 
 					txtright.Text = "" + (correctAnswer);
 					txtfalse.Text = "" + (falseanswer);
@@ -952,14 +944,10 @@ namespace politik2019
 
 						}
 					}
-					double k = Convert.ToDouble(index / 25);
-					int s = Convert.ToInt32(Math.Round(k, 0));
-
-
 					listView.Adapter = adp;
 
 					adp.NotifyDataSetChanged();
-					listView.SetSelection(s * 25);
+					listView.SetSelection(index / 25 * 25);
 
 					txtright.Text = "" + (correctAnswer);
 					txtfalse.Text = "" + (falseanswer);
@@ -1007,14 +995,10 @@ namespace politik2019
 
 						}
 					}
-					double k = Convert.ToDouble(index / 25);
-					int s = Convert.ToInt32(Math.Round(k, 0));
-
-
 					listView.Adapter = adp;
 
 					adp.NotifyDataSetChanged();
-					listView.SetSelection(s * 25);
+					listView.SetSelection(index / 25 * 25);
 
 					txtright.Text = "" + (correctAnswer);
 					txtfalse.Text = "" + (falseanswer);
@@ -1115,8 +1099,7 @@ namespace politik2019
 				btnB.Gravity = GravityFlags.Left;
 				btnC.Gravity = GravityFlags.Left;
 				btnD.Gravity = GravityFlags.Left;
-				string s1 = questionPlay[index].question;
-				txtQuestion.Text = s1;
+				txtQuestion.Text = questionPlay[index].question;
 				btnA.Text = questionPlay[index].answerA;
 				btnB.Text = questionPlay[index].answerB;
 				btnC.Text = questionPlay[index].answerC;
@@ -1196,8 +1179,7 @@ namespace politik2019
 				btnB.Gravity = GravityFlags.Left;
 				btnC.Gravity = GravityFlags.Left;
 				btnD.Gravity = GravityFlags.Left;
-				string s1 = questionPlay[index].question;
-				txtQuestion.Text = s1;
+				txtQuestion.Text = questionPlay[index].question;
 				btnA.Text = questionPlay[index].answerA;
 				btnB.Text = questionPlay[index].answerB;
 				btnC.Text = questionPlay[index].answerC;
@@ -1215,8 +1197,7 @@ namespace politik2019
 				}
 				else
 				{
-					string pic = questionPlay[index].img.ToLower();
-					int ims = Resources.GetIdentifier(pic, "drawable", PackageName);
+					int ims = Resources.GetIdentifier(questionPlay[index].img.ToLower(), "drawable", PackageName);
 					img.Visibility = ViewStates.Visible;
 					img.SetBackgroundResource(ims);
 				}
@@ -1273,8 +1254,7 @@ namespace politik2019
 			btnB.Gravity = GravityFlags.Left;
 			btnC.Gravity = GravityFlags.Left;
 			btnD.Gravity = GravityFlags.Left;
-			string s1 = questionPlay[index].question;
-			txtQuestion.Text = s1;
+			txtQuestion.Text = questionPlay[index].question;
 			btnA.Text = questionPlay[index].answerA;
 			btnB.Text = questionPlay[index].answerB;
 			btnC.Text = questionPlay[index].answerC;
@@ -1292,8 +1272,7 @@ namespace politik2019
 			}
 			else
 			{
-				string pic = questionPlay[index].img.ToLower();
-				int ims = Resources.GetIdentifier(pic, "drawable", PackageName);
+				int ims = Resources.GetIdentifier(questionPlay[index].img.ToLower(), "drawable", PackageName);
 				img.Visibility = ViewStates.Visible;
 				img.SetBackgroundResource(ims);
 			}
@@ -1350,8 +1329,7 @@ namespace politik2019
 				btnB.Gravity = GravityFlags.Left;
 				btnC.Gravity = GravityFlags.Left;
 				btnD.Gravity = GravityFlags.Left;
-				string s1 = questionPlay[index].question;
-				txtQuestion.Text = s1;
+				txtQuestion.Text = questionPlay[index].question;
 				btnA.Text = questionPlay[index].answerA;
 				btnB.Text = questionPlay[index].answerB;
 				btnC.Text = questionPlay[index].answerC;
@@ -1430,8 +1408,7 @@ namespace politik2019
 				btnB.Gravity = GravityFlags.Left;
 				btnC.Gravity = GravityFlags.Left;
 				btnD.Gravity = GravityFlags.Left;
-				string s1 = questionPlay[index].question;
-				txtQuestion.Text = s1;
+				txtQuestion.Text = questionPlay[index].question;
 				btnA.Text = questionPlay[index].answerA;
 				btnB.Text = questionPlay[index].answerB;
 				btnC.Text = questionPlay[index].answerC;
@@ -1601,9 +1578,6 @@ namespace politik2019
 
 		private void OnListItemClick(object sender, AdapterView.ItemClickEventArgs e)
 		{
-			ListView listView = sender as ListView;
-			Question qpos = questionPlay[e.Position];
-			int qpos_id = qpos.qnum;
 			index = e.Position;
 			if (playtype == 11)
 			{
