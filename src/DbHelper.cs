@@ -127,7 +127,7 @@ namespace politik2019
 
         public void updatesort(int qnum,int sortnum)
         {
-            String strImage = "update question  set qlevel=" +
+            String strUpdate = "update question  set qlevel=" +
                 sortnum +
                 " where qnum=" +
                 qnum +
@@ -137,7 +137,7 @@ namespace politik2019
 
 
             var db = WritableDatabase;
-            db.ExecSQL(strImage);
+            db.ExecSQL(strUpdate);
             db.Close();
         }
 
@@ -770,12 +770,12 @@ namespace politik2019
         //updatelist100
         public void updateint1(int qnum, int int1)
         {
-            String strAdd = String.Format("update question set int1={0} where qnum={1} ", int1, qnum);
+            String strUpdate = String.Format("update question set int1={0} where qnum={1} ", int1, qnum);
 
             var db = WritableDatabase;
             db.BeginTransactionNonExclusive();
 
-            SQLiteStatement stmt = db.CompileStatement(strAdd);
+            SQLiteStatement stmt = db.CompileStatement(strUpdate);
             stmt.Execute();
 
             db.SetTransactionSuccessful();
@@ -828,12 +828,12 @@ namespace politik2019
         //updateanswered
         public void updateanswered(int qnum, int answerednum)
         {
-            String strAdd = String.Format("update question set selectedanswer={0} where qnum={1} ", answerednum, qnum);
+            String strUpdate = String.Format("update question set selectedanswer={0} where qnum={1} ", answerednum, qnum);
 
             var db = WritableDatabase;
             db.BeginTransactionNonExclusive();
 
-            SQLiteStatement stmt = db.CompileStatement(strAdd);
+            SQLiteStatement stmt = db.CompileStatement(strUpdate);
             stmt.Execute();
 
             db.SetTransactionSuccessful();
@@ -845,12 +845,12 @@ namespace politik2019
         //updateselectedanswer
         public void updateanswered()
         {
-            String strAdd = "update question set selectedanswer=0 ";
+            String strUpdate = "update question set selectedanswer=0 ";
 
             var db = WritableDatabase;
             db.BeginTransactionNonExclusive();
 
-            SQLiteStatement stmt = db.CompileStatement(strAdd);
+            SQLiteStatement stmt = db.CompileStatement(strUpdate);
             stmt.Execute();
 
             db.SetTransactionSuccessful();
@@ -863,12 +863,12 @@ namespace politik2019
         //updatestadt
         public void updatestadt(int std)
         {
-            String strAdd = "update options1 set stadt=" + std + " ";
+            String strUpdate = "update options1 set stadt=" + std + " ";
 
             var db = WritableDatabase;
             db.BeginTransactionNonExclusive();
 
-            SQLiteStatement stmt = db.CompileStatement(strAdd);
+            SQLiteStatement stmt = db.CompileStatement(strUpdate);
             stmt.Execute();
 
             db.SetTransactionSuccessful();

@@ -63,7 +63,7 @@ namespace politik2019
 		private HomeScreenAdapter adp;
 		private int minutes;
 		private int second;
-		private int countmmm;
+		private int countminutes;
 		public Int32 progressValue;
 
 		public int zzzz;
@@ -146,7 +146,7 @@ namespace politik2019
 			strresult = GetString(Resource.String.result);
 			strmain = GetString(Resource.String.main);
 			count = 59;
-			countmmm = 59;
+			countminutes = 59;
 			test = new List<string>();
 			falseanswer = 0;
 			correctAnswer = 0;
@@ -226,7 +226,7 @@ namespace politik2019
 				mCountDown = new CountDown(this, TIMEOUT, INTERVAL);
 				mCountDown.Start();
 				count = 0;
-				countmmm = 5;
+				countminutes = 5;
 				timerexam = new Timer();
 				timerexam.Interval = 1000;
 				timerexam.Elapsed += new ElapsedEventHandler(Timer_Elapsed);
@@ -251,7 +251,7 @@ namespace politik2019
 				mCountDown = new CountDown(this, TIMEOUT, INTERVAL);
 				mCountDown.Start();
 				count = 0;
-				countmmm = 5;
+				countminutes = 5;
 				timerexam = new Timer();
 				timerexam.Interval = 1000;
 				timerexam.Elapsed += new ElapsedEventHandler(Timer_Elapsed);
@@ -281,7 +281,7 @@ namespace politik2019
 				mCountDown = new CountDown(this, TIMEOUT, INTERVAL);
 				mCountDown.Start();
 				count = 0;
-				countmmm = 5;
+				countminutes = 5;
 
 				timerexam = new Timer();
 				timerexam.Interval = 1000;
@@ -312,7 +312,7 @@ namespace politik2019
 				mCountDown = new CountDown(this, TIMEOUT, INTERVAL);
 				mCountDown.Start();
 				count = 0;
-				countmmm = 60;
+				countminutes = 60;
 
 				timerexam = new Timer();
 				timerexam.Interval = 1000;
@@ -341,7 +341,7 @@ namespace politik2019
 				mCountDown = new CountDown(this, TIMEOUT, INTERVAL);
 				mCountDown.Start();
 				count = 0;
-				countmmm = 60;
+				countminutes = 60;
 
 				timerexam = new Timer();
 				timerexam.Interval = 1000;
@@ -629,7 +629,7 @@ namespace politik2019
 		void Timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
 		{
 
-			if (count == 0 && (countmmm == 0))
+			if (count == 0 && (countminutes == 0))
 			{
 				timerexam.Stop();
 
@@ -664,7 +664,7 @@ namespace politik2019
 				if (count < 0)
 				{
 					count = 59;
-					countmmm--;
+					countminutes--;
 
 				}
 				string ms = "00";
@@ -677,13 +677,13 @@ namespace politik2019
 				{
 					ss = "" + count;
 				}
-				if (countmmm < 10)
+				if (countminutes < 10)
 				{
-					ms = "0" + countmmm;
+					ms = "0" + countminutes;
 				}
 				else
 				{
-					ms = "" + countmmm;
+					ms = "" + countminutes;
 				}
 				var timestring = ms + " : " + ss;
 
